@@ -21,15 +21,15 @@ public partial class mainmenu : MonoBehaviour
                 for (; (i < Input.touchCount); ++i) {
                     var t = Input.GetTouch(i);
                     if ((t.phase == TouchPhase.Began)) {
-                        // The touch path checks neither is_btn_press nor IsMobile, so it fires on
-                        // any platform that reports touches.
+                        // The touch path doesn't check IsMobile, so it fires on any platform that
+                        // reports touches.
                         if (guiTexture.HitTest(t.position)) {
                             guiTexture.texture = selectr_texture;
                             play_btn_sound();
                         }
                     }
                     if ((t.phase == TouchPhase.Ended)) {
-                        if (guiTexture.HitTest(t.position)) {
+                        if (((is_btn_press != true) && guiTexture.HitTest(t.position))) {
                             StartCoroutine_Auto(ActionUp());
                         }
                         // The texture resets on every ended touch, even one lifted outside the

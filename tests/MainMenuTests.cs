@@ -73,6 +73,9 @@ public class MainMenuTests
         Assert.Null(Application.loadedLevelName);
         Host.Frame(menu.Values, KeyCode.None, Host.At(button, TouchPhase.Ended));
         Assert.Equal("setting", Application.loadedLevelName);
+        Application.loadedLevelName = null;
+        Host.Frame(menu.Values, KeyCode.None, Host.At(menu["Back"], TouchPhase.Ended));
+        Assert.Null(Application.loadedLevelName);
     }
 
     [Fact]
