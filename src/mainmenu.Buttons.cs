@@ -15,12 +15,12 @@ public partial class mainmenu : MonoBehaviour
     public GameObject Help_window;
     public virtual void Update()
     {
-        if ((Input.touchCount > 0)) {
+        if (Input.touchCount > 0) {
             {
                 var i = 0;
-                for (; (i < Input.touchCount); ++i) {
+                for (; i < Input.touchCount; ++i) {
                     var t = Input.GetTouch(i);
-                    if ((t.phase == TouchPhase.Began)) {
+                    if (t.phase == TouchPhase.Began) {
                         // The touch path doesn't check IsMobile, so it fires on any platform that
                         // reports touches.
                         if (guiTexture.HitTest(t.position)) {
@@ -28,8 +28,8 @@ public partial class mainmenu : MonoBehaviour
                             play_btn_sound();
                         }
                     }
-                    if ((t.phase == TouchPhase.Ended)) {
-                        if (((is_btn_press != true) && guiTexture.HitTest(t.position))) {
+                    if (t.phase == TouchPhase.Ended) {
+                        if (!is_btn_press && guiTexture.HitTest(t.position)) {
                             StartCoroutine_Auto(ActionUp());
                         }
                         // The texture resets on every ended touch, even one lifted outside the
@@ -40,14 +40,14 @@ public partial class mainmenu : MonoBehaviour
             }
         }
         // Each button runs its own Update, so only the instance set to Rating quits on Escape.
-        if ((((btn == Status.Rating) && Input.GetKeyDown(KeyCode.Escape)) != true)) {
+        if (!(btn == Status.Rating && Input.GetKeyDown(KeyCode.Escape))) {
             return;
         }
         Application.Quit();
     }
     public virtual void OnMouseEnter()
     {
-        if ((IsMobile() != true)) {
+        if (!IsMobile()) {
             guiTexture.texture = selectr_texture;
             play_btn_sound();
             Debug.Log("press button");
@@ -55,13 +55,13 @@ public partial class mainmenu : MonoBehaviour
     }
     public virtual void OnMouseExit()
     {
-        if ((IsMobile() != true)) {
+        if (!IsMobile()) {
             guiTexture.texture = normal_texture;
         }
     }
     public virtual void OnMouseUp()
     {
-        if (((is_btn_press != true) && (IsMobile() != true))) {
+        if (!is_btn_press && !IsMobile()) {
             StartCoroutine_Auto(ActionUp());
         }
     }
@@ -95,7 +95,7 @@ public partial class mainmenu : MonoBehaviour
             Loaing_window.active = true;
             PlayerPrefs.SetInt("is_Quickmatch", 0);
             // A missing key reads as 0, so until the flag is set the tournament opens tounament_1.
-            if ((PlayerPrefs.GetInt("is_tounament_team_set") == 0)) {
+            if (PlayerPrefs.GetInt("is_tounament_team_set") == 0) {
                 Application.LoadLevel("tounament_1");
             }
             else {
@@ -110,7 +110,7 @@ public partial class mainmenu : MonoBehaviour
             PlayerPrefs.SetInt("is_Quickmatch", 0);
             PlayerPrefs.SetInt("is_match_start", 1);
             Loaing_window.active = true;
-            if ((PlayerPrefs.GetInt("is_tounament_team_set") == 0)) {
+            if (PlayerPrefs.GetInt("is_tounament_team_set") == 0) {
                 Application.LoadLevel("tounament_1");
             }
             else {
@@ -168,7 +168,7 @@ public partial class mainmenu : MonoBehaviour
     {
         // Only these three buttons trigger the exit animations, and those play on all five menu
         // buttons.
-        if (((btn == Status.Quick_Match) || ((btn == Status.Tournament) || (btn == Status.Setting)))) {
+        if (btn == Status.Quick_Match || btn == Status.Tournament || btn == Status.Setting) {
             GameObject.Find("mainmenu/abtn_QuickPlay").gameObject.animation.Play("out_quickplay");
             GameObject.Find("mainmenu/abtn_tournament").gameObject.animation.Play("out_tournametn");
             GameObject.Find("mainmenu/abtn_setting").gameObject.animation.Play("out_setting");
@@ -179,7 +179,7 @@ public partial class mainmenu : MonoBehaviour
     public virtual bool IsMobile()
     {
         // Only Android counts as mobile, so every other platform also gets the mouse handlers.
-        return (Application.platform == RuntimePlatform.Android);
+        return Application.platform == RuntimePlatform.Android;
     }
     public virtual bool IsFree()
     {

@@ -10,7 +10,7 @@ public partial class mainmenu : MonoBehaviour
         PlayerPrefs.SetInt("is_match_start", 1);
         // First launch only: sets default player choices and turns sound on, so play_btn_sound
         // always finds the key.
-        if ((PlayerPrefs.HasKey("flag_player_no") != true)) {
+        if (!PlayerPrefs.HasKey("flag_player_no")) {
             PlayerPrefs.SetInt("flag_player_no", 0);
             PlayerPrefs.SetInt("flag_oplayer_no", 2);
             PlayerPrefs.SetInt("sound", 1);
@@ -19,7 +19,7 @@ public partial class mainmenu : MonoBehaviour
     }
     public virtual void play_btn_sound()
     {
-        if ((PlayerPrefs.GetInt("sound") == 1)) {
+        if (PlayerPrefs.GetInt("sound") == 1) {
             as_button.Play();
         }
     }
