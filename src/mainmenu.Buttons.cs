@@ -16,26 +16,23 @@ public partial class mainmenu : MonoBehaviour
     public virtual void Update()
     {
         if (Input.touchCount > 0) {
-            {
-                var i = 0;
-                for (; i < Input.touchCount; ++i) {
-                    var t = Input.GetTouch(i);
-                    if (t.phase == TouchPhase.Began) {
-                        // The touch path doesn't check IsMobile, so it fires on any platform that
-                        // reports touches.
-                        if (guiTexture.HitTest(t.position)) {
-                            guiTexture.texture = selectr_texture;
-                            play_btn_sound();
-                        }
+            for (var i = 0; i < Input.touchCount; ++i) {
+                var t = Input.GetTouch(i);
+                if (t.phase == TouchPhase.Began) {
+                    // The touch path doesn't check IsMobile, so it fires on any platform that
+                    // reports touches.
+                    if (guiTexture.HitTest(t.position)) {
+                        guiTexture.texture = selectr_texture;
+                        play_btn_sound();
                     }
-                    if (t.phase == TouchPhase.Ended) {
-                        if (!is_btn_press && guiTexture.HitTest(t.position)) {
-                            StartCoroutine_Auto(ActionUp());
-                        }
-                        // The texture resets on every ended touch, even one lifted outside the
-                        // button.
-                        guiTexture.texture = normal_texture;
+                }
+                if (t.phase == TouchPhase.Ended) {
+                    if (!is_btn_press && guiTexture.HitTest(t.position)) {
+                        StartCoroutine_Auto(ActionUp());
                     }
+                    // The texture resets on every ended touch, even one lifted outside the
+                    // button.
+                    guiTexture.texture = normal_texture;
                 }
             }
         }
